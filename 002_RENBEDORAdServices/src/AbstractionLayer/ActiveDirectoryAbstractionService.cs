@@ -1,0 +1,18 @@
+using System.DirectoryServices.ActiveDirectory;
+using RENBEDOR.AdServices.Abstractions;
+using RENBEDOR.AdServices.AbstractionLayer;
+using RENBEDOR.AdServices.AbstractionLayer.Abstractions;
+
+#nullable disable
+namespace RENBEDOR.AdServices.AbstractionLayer
+{
+  /// <seealso cref="IActiveDirectoryAbstractionService" />
+  public class ActiveDirectoryAbstractionService : IActiveDirectoryAbstractionService
+  {
+    /// <summary>
+    /// Gets the current forest.
+    /// </summary>
+    /// <returns>The current forest.</returns>
+    public IForest GetCurrentForest() => new ForestWrapper(Forest.GetCurrentForest());
+  }
+}

@@ -1,0 +1,22 @@
+namespace RENBEDOR.FileSystem.Interop
+{
+    using System;
+    using System.Linq.Expressions;
+    using System.Reflection;
+
+    internal sealed class MemberExpressionVisitor : ExpressionVisitor
+    {
+        private readonly Action<MemberInfo> visitorCallback;
+
+        /// <summary>
+        /// Reports the outer member before recursing, so for x.A.B the callback sees B, then A.
+        /// </summary>
+        protected override Expression VisitMember(MemberExpression node)
+        {
+            var member = node.Member;
+            this.visitorCallback(member);
+
+            return base.VisitMember(node);
+        }
+    }
+}
