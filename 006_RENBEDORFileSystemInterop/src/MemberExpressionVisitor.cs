@@ -8,6 +8,11 @@ namespace RENBEDOR.FileSystem.Interop
     {
         private readonly Action<MemberInfo> visitorCallback;
 
+        public MemberExpressionVisitor(Action<MemberInfo> visitorCallback)
+        {
+            this.visitorCallback = visitorCallback;
+        }
+
         /// <summary>
         /// Reports the outer member before recursing, so for x.A.B the callback sees B, then A.
         /// </summary>

@@ -1,5 +1,4 @@
 using System.DirectoryServices.ActiveDirectory;
-using RENBEDOR.AdServices.Abstractions;
 using RENBEDOR.AdServices.AbstractionLayer;
 using RENBEDOR.AdServices.AbstractionLayer.Abstractions;
 

@@ -9,6 +9,11 @@ namespace RENBEDOR.AdServices.AbstractionLayer
     {
         private readonly Forest forest;
 
+        public ForestWrapper(Forest forest)
+        {
+            this.forest = forest;
+        }
+
         public void Dispose()
         {
             forest?.Dispose();

@@ -6,6 +6,11 @@ namespace RENBEDOR.AdServices.Cache
 {
     public partial class UserPrincipalInfo : PrincipalInfo, IEquatable<UserPrincipalInfo>
     {
+        public UserPrincipalInfo(PrincipalContextInfo context, string name, string sid, string distinguishedName)
+            : base(context, name, sid, distinguishedName)
+        {
+        }
+
         // Performs a `ReferenceEquals` and then falls back on comparing the SID.
 
         public bool Equals(UserPrincipalInfo other)

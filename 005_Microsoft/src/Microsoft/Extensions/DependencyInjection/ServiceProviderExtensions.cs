@@ -10,12 +10,12 @@ namespace Microsoft.Extensions.DependencyInjection
         /// Returns default when the built object is not a T, including when no usable constructor
         /// exists.
         /// </summary>
-        public static T GetRequiredService<T>(this IServiceProvider serviceProvider, Action<Type, string, System.Exception> resolveErrorCallback, params object[] resolvedParameters)
+        public static T GetRequiredService<T>(this IServiceProvider serviceProvider, Action<Type, string, System.Exception> debugLogAction, params object[] resolvedParameters)
         {
             if (serviceProvider == null)
                 throw new ArgumentNullException("serviceProvider");
 
-            object result = serviceProvider.GetRequiredService(typeof(T), resolveErrorCallback, resolvedParameters);
+            object result = serviceProvider.GetRequiredService(typeof(T), debugLogAction, resolvedParameters);
             if (result is T)
                 return (T)result;
             else return default(T);

@@ -1,0 +1,7 @@
+namespace RENBEDOR.AdServices.AbstractionLayer.Abstractions
+{
+    public interface IDomain
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace RENBEDOR.AdServices.AbstractionLayer.Abstractions
+{
+    public interface IForest
+    {
+        string Name { get; }
+
+        IEnumerable<IDomain> GetDomains();
+    }
+}

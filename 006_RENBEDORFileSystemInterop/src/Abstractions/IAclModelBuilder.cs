@@ -1,0 +1,7 @@
+namespace RENBEDOR.FileSystem.Interop.Abstractions
+{
+    public interface IAclModelBuilder
+    {
+        IAclModel Build(IAcl acl);
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.ObjectModel;
+
+namespace RENBEDOR.Templates
+{
+    public class TemplateCollection : Collection<Template>
+    {
+    }
+}
