@@ -9,6 +9,11 @@ namespace RENBEDOR.ViewModel
     {
         private readonly bool _isOK;
 
+        public CloseCommandEventArgs(bool isOK)
+        {
+            _isOK = isOK;
+        }
+
         public bool IsOK => _isOK;
     }
 }

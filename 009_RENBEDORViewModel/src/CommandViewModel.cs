@@ -3,7 +3,7 @@ using RENBEDOR.ViewModel.Core;
 
 namespace RENBEDOR.ViewModel
 {
-    public class CommandViewModel : NotifyChangeObject
+    public class CommandViewModel : Business.NotifyChangeObject
     {
         private readonly ICommand _command;
         private string _icon;

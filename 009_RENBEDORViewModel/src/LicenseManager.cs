@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using RENBEDOR.Configuration;
-using RENBEDOR.FileSystem.Interop.Core;
 using RENBEDOR.Resources;
 using RENBEDOR.ViewModel.Abstractions;
 
@@ -45,6 +44,10 @@ namespace RENBEDOR.ViewModel {
         private readonly IFolderSecurityViewerLicenseBuilder folderSecurityViewerLicenseBuilder;
         private LicenseEdition licenseEdition;
         private IFolderSecurityViewerLicenseWrapper license;
+
+        public LicenseManager(IFolderSecurityViewerLicenseBuilder folderSecurityViewerLicenseBuilder) {
+            this.folderSecurityViewerLicenseBuilder = folderSecurityViewerLicenseBuilder;
+        }
 
         public void LoadLicense() {
             License = folderSecurityViewerLicenseBuilder.Build();
@@ -123,6 +126,12 @@ namespace RENBEDOR.ViewModel {
             private readonly LicenseFeature feature;
             private readonly LicenseEdition[] editions;
             private readonly string messageResource;
+
+            public LicenseFeatureSet(LicenseFeature feature, LicenseEdition[] editions, string messageResource) {
+                this.feature = feature;
+                this.editions = editions;
+                this.messageResource = messageResource;
+            }
 
             public LicenseFeature Feature => feature;
 

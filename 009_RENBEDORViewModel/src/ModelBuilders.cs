@@ -2,7 +2,6 @@ using System;
 using RENBEDOR.ViewModel.Core;
 using Microsoft.Extensions.DependencyInjection;
 using PostSharp.Patterns.Diagnostics;
-using PostSharp.Reflection;
 
 namespace RENBEDOR.ViewModel
 {
@@ -13,6 +12,11 @@ namespace RENBEDOR.ViewModel
     public class ModelBuilder<TModel>
     {
         private readonly IServiceProvider serviceProvider;
+
+        public ModelBuilder(IServiceProvider serviceProvider)
+        {
+            this.serviceProvider = serviceProvider;
+        }
 
         /// <summary>
         /// shortcut to resolve the View Model via the Dependency Injection Container
@@ -31,6 +35,11 @@ namespace RENBEDOR.ViewModel
     {
         private readonly IServiceProvider serviceProvider;
 
+        public ModelBuilder(IServiceProvider serviceProvider)
+        {
+            this.serviceProvider = serviceProvider;
+        }
+
         /// <summary>
         /// shortcut to resolve the View Model via the Dependency Injection Container
         /// </summary>
@@ -47,6 +56,11 @@ namespace RENBEDOR.ViewModel
     {
         private readonly IServiceProvider serviceProvider;
 
+        public ModelBuilder(IServiceProvider serviceProvider)
+        {
+            this.serviceProvider = serviceProvider;
+        }
+
         /// <summary>
         /// shortcut to resolve the View Model via the Dependency Injection Container
         /// </summary>
@@ -59,6 +73,11 @@ namespace RENBEDOR.ViewModel
         where TModel : ViewModelBase
     {
         private readonly IServiceProvider serviceProvider;
+
+        public ModelBuilder(IServiceProvider serviceProvider)
+        {
+            this.serviceProvider = serviceProvider;
+        }
 
         /// <summary>
         /// shortcut to resolve the View Model via the Dependency Injection Container

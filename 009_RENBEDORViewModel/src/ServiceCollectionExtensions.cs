@@ -3,6 +3,7 @@ using System;
 using Microsoft.Extensions.DependencyInjection;
 
 using RENBEDOR.Security;
+using RENBEDOR.ViewModel.Abstractions;
 
 namespace RENBEDOR.ViewModel
 {

@@ -113,10 +113,4 @@ namespace RENBEDOR.ViewModel
 
 
     }
-
-    public class TranslationItem
-    {
-        public string Name { get; set; }
-        public bool Selected { get; set; }
-    }
 }

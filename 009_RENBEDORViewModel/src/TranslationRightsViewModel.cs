@@ -8,7 +8,7 @@ using System.Text;
 using System.Data;
 using System.Windows;
 using System.Windows.Input;
-using RENBEDOR.ViewModel.Resources;
+using RENBEDOR.Resources;
 using RENBEDOR.Configuration;
 
 #endregion using based directives and namespaces
@@ -237,14 +237,14 @@ namespace RENBEDOR.ViewModel
         }
 
         /// <summary>
-        /// Splitting on ",", ":", "[" and "]" and dropping empty entries turns
-        /// "PATH[ALLOW]:READ,FILESINHERITEACE" into PATH, ALLOW, READ, FILESINHERITEACE.
+        /// Splitting on "PATH", ",", ":", "[" and "]" and dropping empty entries turns
+        /// "PATH[ALLOW]:READ,FILESINHERITEACE" into ALLOW, READ, FILESINHERITEACE.
         /// </summary>
         private void SetEdit(string formattedSetItems, string translatedName)
         {
             int currIndex = 0;
 
-            string[] splittedFormattedSetItems = formattedSetItems.Split(new string[] { ",", ":", "[", "]" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] splittedFormattedSetItems = formattedSetItems.Split(new string[] { "PATH", ",", ":", "[", "]" }, StringSplitOptions.RemoveEmptyEntries);
 
             TranslationItem item;
 
@@ -266,8 +266,7 @@ namespace RENBEDOR.ViewModel
             item = null;
 
             // Tokens are read as rights until the first one that is not a known right. That
-            // token's index marks where the inheritance starts. Tokens that are not rights, such
-            // as a leading "PATH", end the rights section early.
+            // token's index marks where the inheritance starts.
             for (int index = currIndex; index < splittedFormattedSetItems.Length; index++)
             {
                 string fsrName = splittedFormattedSetItems[index].ToLower();
@@ -298,5 +297,11 @@ namespace RENBEDOR.ViewModel
         }
 
         #endregion Methods
+    }
+
+    public class TranslationItem
+    {
+        public string Name { get; set; }
+        public bool Selected { get; set; }
     }
 }

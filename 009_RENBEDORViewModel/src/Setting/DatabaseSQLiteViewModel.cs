@@ -15,6 +15,12 @@ namespace RENBEDOR.ViewModel.Setting
 
         #endregion
 
+        public DatabaseSQLiteViewModel(SQLiteConfiguration config)
+        {
+            Config = config;
+            SetConfig(config);
+        }
+
         #region 属性
 
         public string DataSource

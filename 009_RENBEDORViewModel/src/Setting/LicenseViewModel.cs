@@ -27,6 +27,16 @@ namespace RENBEDOR.ViewModel.Setting
 
     private readonly ICommand selectLicenseCommand;
 
+    public LicenseViewModel(IDialogService dialogService, ILicenseManager licenseManager, ILogger<LicenseViewModel> logger)
+    {
+      this.dialogService = dialogService;
+      this.licenseManager = licenseManager;
+      this.logger = logger;
+      selectLicenseCommand = new Core.RelayCommand(SelectLicense);
+      licenseManager.LicenseChanged += HandleLicenseChanged;
+      BindLicenseInfo();
+    }
+
     public ICommand SelectLicenseCommand { get => selectLicenseCommand; }
 
     protected override void Dispose(bool disposing)

@@ -1,0 +1,11 @@
+namespace RENBEDOR.ViewModel.Abstractions
+{
+    public enum LicenseEdition
+    {
+        Free,
+        Trial,
+        Standard,
+        Company,
+        Enterprise
+    }
+}
