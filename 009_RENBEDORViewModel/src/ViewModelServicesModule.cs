@@ -1,5 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using RENBEDOR.Extensions.DependencyInjection;
+using RENBEDOR.ViewModel.Exporter;
 
 namespace RENBEDOR.ViewModel
 {
@@ -10,6 +11,10 @@ namespace RENBEDOR.ViewModel
     {
         public void Load(ServiceCollection services)
         {
+            services.AddTransient<ExportTableGenerator>();
+            services.AddTransient<Csv>();
+            services.AddTransient<Excel>();
+            services.AddTransient<Html>();
         }
     }
 }

@@ -28,6 +28,12 @@ namespace RENBEDOR.ViewModel.Exporter
         private readonly ExportTableGenerator exportTableGenerator;
         private readonly ILogger<Csv> logger;
 
+        public Csv(ExportTableGenerator exportTableGenerator, ILogger<Csv> logger)
+        {
+            this.exportTableGenerator = exportTableGenerator;
+            this.logger = logger;
+        }
+
         protected override string FileExtension
                 => ".csv";
 

@@ -22,6 +22,11 @@ namespace RENBEDOR.ViewModel.Exporter
     {
         private readonly ExportTableGenerator exportTableGenerator;
 
+        public Excel(ExportTableGenerator exportTableGenerator)
+        {
+            this.exportTableGenerator = exportTableGenerator;
+        }
+
         protected override string FileExtension { get { return ".xlsx"; } }
 
         public override Task ExportAsync(IEnumerable<PermissionReportBaseViewModel> accessControlList)

@@ -17,6 +17,11 @@ namespace RENBEDOR.ViewModel.Exporter
     {
         private readonly ExportTableGenerator exportTableGenerator;
 
+        public Html(ExportTableGenerator exportTableGenerator)
+        {
+            this.exportTableGenerator = exportTableGenerator;
+        }
+
         /// <summary>
         ///     Расширение для файла
         /// </summary>

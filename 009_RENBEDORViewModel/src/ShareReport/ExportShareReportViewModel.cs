@@ -1,6 +1,4 @@
-using RENBEDOR.Business.Services;
-using RENBEDOR.Services;
-using RENBEDOR.Templates.Repository;
+using RENBEDOR.ViewModel.Abstractions;
 using RENBEDOR.ViewModel.Exporter;
 using System.Collections.Generic;
 
@@ -24,5 +22,12 @@ namespace RENBEDOR.ViewModel.ShareReport
                  ExportContentType.Excel, ExportContentType.HTML
             };
         }
+
+        public ExportShareReportViewModel(Csv csv, Excel excel, Html html, ILicenseManager licenseManager, SharedServerViewModel sharedServer)
+            : base(csv, excel, html, licenseManager, exporter => exporter.ExportAsync(sharedServer))
+        {
+        }
+
+        public override IEnumerable<ExportContentType> ExportTypes => ShareExportTypes;
     }
 }

@@ -1,0 +1,9 @@
+namespace RENBEDOR.ViewModel.Exporter
+{
+    public enum ExportContentType
+    {
+        Excel,
+        CSV,
+        HTML
+    }
+}
