@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using RENBEDOR.FileSystem.Interop.Abstractions;
+using RENBEDOR.ViewModel.Exporter;
 
 namespace RENBEDOR.CsvExporter
 {
@@ -28,7 +29,7 @@ namespace RENBEDOR.CsvExporter
         public static CsvExportManager FromFile(string path) => new CsvExportManager(new StreamWriter(path, false, Encoding.UTF8));
 
         public void WriteLargeData(string title, DataTable table, IEnumerable<IAclModel> accessControlList, DateTime reportDate)
-            => WriteSection(title, accessControlList.Select(acl => new[] { acl.AccountName, acl.TypeString, acl.RightsString, acl.InheritanceFlagsString }), reportDate, table);
+            => WriteSection(title, accessControlList.Select(AclModelExtensions.ExportFields), reportDate, table);
 
         public void WriteLargeData(string title, DataTable table, string caption, DateTime reportDate)
             => WriteSection(title, new[] { new[] { caption } }, reportDate, table);

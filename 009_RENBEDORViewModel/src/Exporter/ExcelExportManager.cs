@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using ClosedXML.Excel;
 using RENBEDOR.FileSystem.Interop.Abstractions;
+using RENBEDOR.ViewModel.Exporter;
 
 namespace RENBEDOR.ExcelExporter
 {
@@ -25,7 +26,7 @@ namespace RENBEDOR.ExcelExporter
         public void AddWorksheet(string name) => workbook.Worksheets.Add(name);
 
         public void WriteLargeData(string sheetName, string newTitle, DataTable sourceTable, IEnumerable<IAclModel> model, DateTime reportDate)
-            => WriteSection(Sheet(sheetName), newTitle, model.Select(acl => new[] { acl.AccountName, acl.TypeString, acl.RightsString, acl.InheritanceFlagsString }), reportDate, sourceTable);
+            => WriteSection(Sheet(sheetName), newTitle, model.Select(AclModelExtensions.ExportFields), reportDate, sourceTable);
 
         public void WriteLargeData(string sheetName, string newTitle, DataTable sourceTable, string caption, DateTime reportDate)
             => WriteSection(Sheet(sheetName), newTitle, new[] { new[] { caption } }, reportDate, sourceTable);

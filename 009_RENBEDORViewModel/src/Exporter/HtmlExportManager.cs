@@ -6,6 +6,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using RENBEDOR.FileSystem.Interop.Abstractions;
+using RENBEDOR.ViewModel.Exporter;
 
 namespace RENBEDOR.HtmlExporter
 {
@@ -27,7 +28,7 @@ namespace RENBEDOR.HtmlExporter
             body.Append("<section>").Append(Element("h2", title));
             body.Append("<table class=\"acl\">");
             foreach (var acl in accessControlList)
-                body.Append(Row("td", new[] { acl.AccountName, acl.TypeString, acl.RightsString, acl.InheritanceFlagsString }));
+                body.Append(Row("td", acl.ExportFields()));
             body.Append("</table>");
             WriteTable(table, reportDate);
         }
