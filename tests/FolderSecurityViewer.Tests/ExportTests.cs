@@ -128,6 +128,11 @@ namespace FolderSecurityViewer.Tests
                 Assert.Equal(ExportResource.FolderReportCaption, sheet.Cell(2, 1).GetString());
                 Assert.Equal("a", sheet.Cell(5, 1).GetString());
             }
+
+            exporter.FileName = "working";
+            await exporter.ExportAsync(PermissionReports().Where(report => report.IsWorking));
+            using (var workbook = new XLWorkbook(exporter.FilePath))
+                Assert.Single(workbook.Worksheets);
         }
 
         [Fact]

@@ -37,7 +37,15 @@ namespace RENBEDOR.ExcelExporter
         public void WriteLargeData(DataTable sourceTable, string caption, DateTime reportDate)
             => WriteSection(workbook.Worksheets.Add((workbook.Worksheets.Count + 1).ToString()), caption, Enumerable.Empty<string[]>(), reportDate, sourceTable);
 
-        public void Save() => workbook.SaveAs(path);
+        /// <summary>
+        /// A workbook with no sheet, when no report has finished, is given one empty sheet so that it can still be saved.
+        /// </summary>
+        public void Save()
+        {
+            if (workbook.Worksheets.Count == 0)
+                workbook.Worksheets.Add("1");
+            workbook.SaveAs(path);
+        }
 
         private IXLWorksheet Sheet(string name) => workbook.Worksheets.TryGetWorksheet(name, out var sheet) ? sheet : workbook.Worksheets.Add(name);
 
