@@ -19,12 +19,14 @@ namespace RENBEDOR.Security
             {
                 var securityContext = System.Security.SecurityContext.Capture();
 
-                // The async lambda becomes an async void callback, so Run returns at its first
-                // incomplete await and RunAsync does not wait for it to finish.
-                System.Security.SecurityContext.Run(securityContext, new ContextCallback(async (state) =>
+                // Run returns once the callback has started; the task it gives is kept and awaited,
+                // so RunAsync completes after the callback and carries its exception.
+                Task callbackTask = null;
+                System.Security.SecurityContext.Run(securityContext, new ContextCallback((state) =>
                 {
-                    await funcDelegate(state);
+                    callbackTask = funcDelegate(state);
                 }), default);
+                return callbackTask;
             });
         }
     }

@@ -17,13 +17,23 @@ namespace FolderSecurityViewer.Tests
         {
             var ran = false;
 
-            await Resolve().RunAsync(state =>
+            await Resolve().RunAsync(async state =>
             {
+                await Task.Delay(300);
                 ran = true;
-                return Task.CompletedTask;
             });
 
             Assert.True(ran);
+        }
+
+        [Fact]
+        public async Task RunAsync_CallbackThrowingAfterAnAwait_Throws()
+        {
+            await Assert.ThrowsAsync<InvalidOperationException>(() => Resolve().RunAsync(async state =>
+            {
+                await Task.Delay(50);
+                throw new InvalidOperationException();
+            }));
         }
 
         [Fact]
