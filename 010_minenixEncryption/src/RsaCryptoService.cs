@@ -9,7 +9,7 @@ namespace minenix.Encryption
     {
         public RsaKeyPair CreateKeyPair()
         {
-            using (var rsaCsp = new RSACryptoServiceProvider())
+            using (var rsaCsp = new RSACryptoServiceProvider(2048))
             {
                 var publicKey = rsaCsp.ToXmlString(false);
                 var privateKey = rsaCsp.ToXmlString(true);

@@ -17,6 +17,11 @@ namespace FolderSecurityViewer.Tests
         {
             var service = new RsaCryptoService();
             var key = service.CreateKeyPair();
+            using (var rsa = new RSACryptoServiceProvider())
+            {
+                rsa.FromXmlString(key.GetPublicKeyXml());
+                Assert.True(rsa.KeySize >= 2048);
+            }
 
             var signed = service.CreateSignedXmlDocument(Document, key);
             Assert.True(service.VerifySignedXml(signed, key));
