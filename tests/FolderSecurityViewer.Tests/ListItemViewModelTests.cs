@@ -39,10 +39,11 @@ namespace FolderSecurityViewer.Tests
         }
 
         [Fact]
-        public void SavedUserReportItem_ANewDescriptionReachesTheReport_WithOneNotification()
+        public void SavedUserReportItem_ANewDescriptionReachesTheReport_WithOneNotificationAndUpdate()
         {
             var report = new UserPermissionReport(@"C:\Data", "ann", DateTime.Today, "old", "admin");
-            var item = Item(report, @"C:\Data", "ann");
+            var updated = new List<SavedUserReportListItemViewModel>();
+            var item = new SavedUserReportListItemViewModel(report, 1, @"C:\Data", "ann", updated.Add);
             var changes = new List<string>();
             item.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
 
@@ -51,6 +52,7 @@ namespace FolderSecurityViewer.Tests
 
             Assert.Equal("new", report.Description);
             Assert.Equal(new[] { nameof(item.Description) }, changes);
+            Assert.Equal(new[] { item }, updated);
         }
 
         [Fact]

@@ -21,9 +21,11 @@ namespace RENBEDOR.ViewModel.UserReport
 		internal SavedUserReportListItemViewModel( UserPermissionReport report,
 																							int id,
 																							string folderPath,
-																							string userName )
+																							string userName,
+																							Action<SavedUserReportListItemViewModel> onUpdate = null )
 		{
 			Report = report;
+			OnUpdate = onUpdate;
 			_id = id;
 			_folderPath = folderPath;
 			_userName = userName;
