@@ -16,9 +16,7 @@ namespace RENBEDOR.ViewModel
         {
             get { return _text; }
 
-            // Unlike Icon and Tip, this raises no change notification, so bound views keep the
-            // earlier caption.
-            set { _text = value; }
+            set { Set(ref _text, value, nameof(Text)); }
         }
 
         public string Icon
