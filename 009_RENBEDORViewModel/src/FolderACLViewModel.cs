@@ -374,6 +374,7 @@ namespace RENBEDOR.ViewModel {
 
           InvokeRequerySuggested();
         }
+        IsScanning = false;
       } catch (Exception ex) {
         Log.Instance.Error(ex.Message, ex);
         StopScan(true);
@@ -388,14 +389,14 @@ namespace RENBEDOR.ViewModel {
                                                  RunWorkerCompletedEventArgs e) {
       ScanningDifferences = false;
 
-      // At the cap the text shows the "more than" caption with the count. Below it, the count goes
-      // straight into DifferencesFoundText.
+      // At the cap the text shows the "more than" caption above DifferencesFoundText with the count.
+      // Below it, the count goes straight into DifferencesFoundText.
       ComparisonText=_differentItemCount >= MAX_DIFF_SHOWN
-                      ? string.Format("{0}\n\n{1}\n\n{2}",
+                      ? string.Format("{0}\n\n{1}",
 
                           FolderAccessResource.MoreThanCaption,
-                          _differentItemCount,
-                          FolderAccessResource.DifferencesFoundText)
+                          string.Format(FolderAccessResource.DifferencesFoundText,
+                                          _differentItemCount))
                       : string.Format(FolderAccessResource.DifferencesFoundText,
                                           _differentItemCount);
     }
@@ -428,10 +429,9 @@ namespace RENBEDOR.ViewModel {
     /// </summary>
     /// <param name="fullFolderPath"></param>
     private string GetParentPath(string fullFolderPath) {
-      // Text before the last backslash. For example, C:\a\b gives C:\a, and C:\a gives C:. A path
-      // with no backslash makes LastIndexOf return -1 and Substring throw, which the caller's
-      // catch turns into a stopped scan.
-      return fullFolderPath.Substring(0, fullFolderPath.LastIndexOf(@"\"));
+      // The folder above. For example, C:\a\b gives C:\a, C:\a gives the drive root C:\, and a
+      // drive root gives null, so the caller compares no parent.
+      return System.IO.Path.GetDirectoryName(fullFolderPath);
     }
 
     /// <summary>
@@ -560,6 +560,7 @@ namespace RENBEDOR.ViewModel {
       // A fresh collection per comparison, bound through the property change, so the progress
       // handler adds to the list the view currently shows.
       DifferentPaths = new ObservableCollection<DifferentItemViewModel>();
+      _differentItemCount = 0;
       
       // A new comparer per run. Its handlers are attached before RunWorkerAsync so no progress or
       // completion event is lost.
