@@ -1,11 +1,5 @@
-using Microsoft.Extensions.Logging;
-using Microsoft.Extensions.Logging.Abstractions;
-using System.CodeDom.Compiler;
-using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Markup;
-using System.Windows.Media.Animation;
 
 namespace FolderSecurityViewer.Views.Home
 {
