@@ -36,18 +36,16 @@ namespace RENBEDOR.AdServices
             if (String.IsNullOrWhiteSpace(contextKey))
                 throw new ArgumentException("Domain name must be not be null, empty or whitespace", nameof(contextKey));
 
-            bool ret = false;
-
             // The factory runs only on a cache miss; a null result is not stored, so a later call
             // invokes the factory again instead of caching the failure.
-            if (!(ret = cache.TryGetContext(contextKey, out context)) && (context = addIfMissing()) != null)
+            if (!cache.TryGetContext(contextKey, out context) && (context = addIfMissing()) != null)
             {
                 cache.AddContext(contextKey, context);
             }
 
             // True whenever a context is available, whether it came from the cache or from the
             // factory; false only when both yielded null.
-            return (ret = context != null);
+            return context != null;
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.DirectoryServices.ActiveDirectory;
 using RENBEDOR.AdServices.AbstractionLayer.Abstractions;
 
-#nullable disable
 namespace RENBEDOR.AdServices.AbstractionLayer;
 
 /// <seealso cref="IDomain" />
