@@ -20,17 +20,10 @@ namespace RENBEDOR.FileSystem.Interop
 
             // IdentityReference.Value is the SID string only if the rule was read with
             // SecurityIdentifier as the target type; otherwise it is an account name.
-            var sid = rule.IdentityReference.Value;
-            var accessControlType = rule.AccessControlType;
-            var fileSystemRights = rule.FileSystemRights;
-            var inheritanceFlags = rule.InheritanceFlags;
-            var propagationFlags = rule.PropagationFlags;
-            var aclInformation = new Acl(sid, accessControlType, fileSystemRights, inheritanceFlags, propagationFlags)
+            return new Acl(rule.IdentityReference.Value, rule.AccessControlType, rule.FileSystemRights, rule.InheritanceFlags, rule.PropagationFlags)
             {
                 Inherited = isInherited
             };
-
-            return aclInformation;
         }
     }
 }

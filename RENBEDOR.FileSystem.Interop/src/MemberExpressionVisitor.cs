@@ -18,8 +18,7 @@ namespace RENBEDOR.FileSystem.Interop
         /// </summary>
         protected override Expression VisitMember(MemberExpression node)
         {
-            var member = node.Member;
-            this.visitorCallback(member);
+            this.visitorCallback(node.Member);
 
             return base.VisitMember(node);
         }

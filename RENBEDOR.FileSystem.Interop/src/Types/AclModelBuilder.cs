@@ -34,45 +34,43 @@ namespace RENBEDOR.FileSystem.Interop.Types
             model.RightsString = acl.Rights.ToString();
             model.AccountTypeString = acl.AccountType.ToString();
 
-            AclModel result = model;
-
             // This only matches when Rights is exactly FullControl. A combined value such as
             // "Modify, Synchronize" keeps its enum text.
-            if (result.RightsString == "FullControl")
-                result.RightsString = "Full control";
+            if (model.RightsString == "FullControl")
+                model.RightsString = "Full control";
 
             // Checks exact pairs of inheritance and propagation flags. NoPropagateInherit gets the
             // same wording as None. Any other pair, such as ContainerInherit with
             // NoPropagateInherit, keeps the enum text, e.g. "ContainerInherit".
             if (acl.InheritanceFlags == (InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit)
              && acl.PropagationFlags == PropagationFlags.InheritOnly)
-                result.InheritanceFlagsString = "Subfolder and files only";
+                model.InheritanceFlagsString = "Subfolder and files only";
             else if (acl.InheritanceFlags == (InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit)
              && acl.PropagationFlags == PropagationFlags.None)
-                result.InheritanceFlagsString = "This folder, subfolders and files";
+                model.InheritanceFlagsString = "This folder, subfolders and files";
             else if (acl.InheritanceFlags == (InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit)
              && acl.PropagationFlags == PropagationFlags.NoPropagateInherit)
-                result.InheritanceFlagsString = "This folder, subfolders and files";
+                model.InheritanceFlagsString = "This folder, subfolders and files";
             else if (acl.InheritanceFlags == InheritanceFlags.ContainerInherit
              && acl.PropagationFlags == PropagationFlags.None)
-                result.InheritanceFlagsString = "This folder and subfolders";
+                model.InheritanceFlagsString = "This folder and subfolders";
             else if (acl.InheritanceFlags == InheritanceFlags.ContainerInherit
              && acl.PropagationFlags == PropagationFlags.InheritOnly)
-                result.InheritanceFlagsString = "Subfolders only";
+                model.InheritanceFlagsString = "Subfolders only";
             else if (acl.InheritanceFlags == InheritanceFlags.ObjectInherit
              && acl.PropagationFlags == PropagationFlags.None)
-                result.InheritanceFlagsString = "This folder and files";
+                model.InheritanceFlagsString = "This folder and files";
             else if (acl.InheritanceFlags == InheritanceFlags.ObjectInherit
              && acl.PropagationFlags == PropagationFlags.NoPropagateInherit)
-                result.InheritanceFlagsString = "This folder and files";
+                model.InheritanceFlagsString = "This folder and files";
             else if (acl.InheritanceFlags == InheritanceFlags.None
              && acl.PropagationFlags == PropagationFlags.None)
-                result.InheritanceFlagsString = "This folder only";
+                model.InheritanceFlagsString = "This folder only";
             else if (acl.InheritanceFlags == InheritanceFlags.ObjectInherit
              && acl.PropagationFlags == PropagationFlags.InheritOnly)
-                result.InheritanceFlagsString = "Files only";
+                model.InheritanceFlagsString = "Files only";
 
-            return result;
+            return model;
         }
     }
 }

@@ -57,8 +57,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     var paramType = param.ParameterType;
                     try
                     {
-                        object argInstance = serviceProvider.GetRequiredService(paramType);
-                        args[i] = argInstance;
+                        args[i] = serviceProvider.GetRequiredService(paramType);
                     }
                     catch (Exception ex)
                     {
@@ -92,7 +91,7 @@ namespace Microsoft.Extensions.DependencyInjection
 
             // Duplicate names or duplicate types among the overrides make ToDictionary throw. An
             // override with both name and type lands in both maps.
-            var namedOverrides = resolvedParameters.Where((x, i) => !String.IsNullOrWhiteSpace(x.Name)).ToDictionary(x => x.Name, x => x.Instance);
+            var namedOverrides = resolvedParameters.Where(x => !String.IsNullOrWhiteSpace(x.Name)).ToDictionary(x => x.Name, x => x.Instance);
             var typeOverrides = resolvedParameters.Where(x => x.ServiceType != null).ToDictionary(x => x.ServiceType, x => x.Instance);
 
             bool IsPublicOrInternalCtor(ConstructorInfo info)
@@ -119,10 +118,8 @@ namespace Microsoft.Extensions.DependencyInjection
                         args[i] = argInstance;
                     else
                     {
-                        var paramType = param.ParameterType;
                         // Unlike the callback overload, resolution failures here always propagate.
-                        argInstance = serviceProvider.GetRequiredService(paramType);
-                        args[i] = argInstance;
+                        args[i] = serviceProvider.GetRequiredService(param.ParameterType);
                     }
                 }
 
