@@ -33,11 +33,11 @@ namespace minenix.Encryption
                 var importDoc = unsignedDocument.ToXmlDocument();
                 // The public key goes into the signature's KeyInfo, but verification here checks
                 // against the caller's key and ignores it.
-                KeyInfo digitalSignature = CreateDigitalSignature(rsaCsp);
+                KeyInfo keyInfo = CreateKeyInfo(rsaCsp);
                 var signedXml = new SignedXml(importDoc)
                 {
                     SigningKey = rsaCsp,
-                    KeyInfo = digitalSignature
+                    KeyInfo = keyInfo
                 };
                 // The reference must be added before ComputeSignature, which digests every
                 // reference added so far.
@@ -80,7 +80,7 @@ namespace minenix.Encryption
             return reference;
         }
 
-        private static KeyInfo CreateDigitalSignature(RSA rsaKey)
+        private static KeyInfo CreateKeyInfo(RSA rsaKey)
         {
             var keyInfo = new KeyInfo();
             keyInfo.AddClause(new RSAKeyValue(rsaKey));

@@ -8,11 +8,11 @@ namespace minenix.Encryption
 {
     static class XmlDocumentExtensions
     {
-        public static XmlDocument ToXmlDocument(this XDocument unsignedDocument)
+        public static XmlDocument ToXmlDocument(this XDocument document)
         {
             // A null XmlResolver keeps loading from fetching external entities or DTDs.
             var doc = new XmlDocument { PreserveWhitespace = false, XmlResolver = null };
-            doc.LoadXml(unsignedDocument.ToString(SaveOptions.None));
+            doc.LoadXml(document.ToString(SaveOptions.None));
             return doc;
         }
 
