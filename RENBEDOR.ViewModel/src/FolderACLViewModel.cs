@@ -303,7 +303,7 @@ namespace RENBEDOR.ViewModel {
           AccessControlList = folderAcl;
 
         /// Додати у лог вибрані вузли
-        new Thread(_aclLoges).Start(folderAcl);
+        new Thread(LogAcl).Start(folderAcl);
 
         // Queued on the UI dispatcher, so the comparison starts after the current UI work finishes
         // and its events arrive on the UI thread.
@@ -319,14 +319,14 @@ namespace RENBEDOR.ViewModel {
     /// <summary>
     /// Progress: Додати у лог вибрані вузли асинхронно         
     /// </summary>
-    /// <param name="treeviews"></param>
-    private void _aclLoges(object treeviews) {
-      var Acl = treeviews as ObservableCollection<AclModel>;
+    /// <param name="folderAcl"></param>
+    private void LogAcl(object folderAcl) {
+      var aclModels = folderAcl as ObservableCollection<AclModel>;
       var logMessage = new StringBuilder();
       logMessage.AppendFormat("Сканування ACL каталогу: {0}", SelectedFolderPath);
       logMessage.AppendLine();
  
-      foreach (var aclModel in Acl)
+      foreach (var aclModel in aclModels)
       {
         logMessage.AppendFormat(@"IdentityName{0}  
                                   GrantType{1}
@@ -437,8 +437,8 @@ namespace RENBEDOR.ViewModel {
     /// <summary>
     /// Припинити пошук
     /// </summary>
-    /// <param name="boolean"></param>
-    public void StopScan(object boolean) {
+    /// <param name="aborted"></param>
+    public void StopScan(object aborted) {
       // Cancellation is only requested. The workers stop on their own, and their completion
       // handlers may still run afterwards.
       if (_aclComparer != null && _aclComparer.IsBusy) 
@@ -450,7 +450,7 @@ namespace RENBEDOR.ViewModel {
       // Both status texts get the same message. A non-null argument marks the scan as aborted,
       // while null, as passed on close, leaves that part empty.
       TrusteeResultText=ComparisonText=string.Format(FolderAccessResource.FolderScanCanceled,
-                               boolean != null
+                               aborted != null
                                    ? FolderAccessResource.Aborted
                                    : String.Empty);
       ScanningDifferences= false;

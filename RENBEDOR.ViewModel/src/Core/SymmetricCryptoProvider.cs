@@ -40,10 +40,10 @@ namespace RENBEDOR.ViewModel.Core
             {
                 using (var symmetricAlgorithm = DES.Create())
                 {
-                    using (var encryptor = symmetricAlgorithm.CreateDecryptor(key, iv))
+                    using (var decryptor = symmetricAlgorithm.CreateDecryptor(key, iv))
                     {
                         var bytes = Convert.FromBase64String(text);
-                        var innerBytes = encryptor.TransformFinalBlock(bytes, 0, bytes.Length);
+                        var innerBytes = decryptor.TransformFinalBlock(bytes, 0, bytes.Length);
 
                         return Encoding.Unicode.GetString(innerBytes);
                     }

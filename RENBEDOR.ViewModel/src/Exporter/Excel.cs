@@ -50,9 +50,8 @@ namespace RENBEDOR.ViewModel.Exporter
 
                         // Only PermissionsViewModel carries an access control list. Every other
                         // permission report gets an empty list, so only the table is written.
-                        if (item is PermissionsViewModel)
+                        if (item is PermissionsViewModel pv)
                         {
-                            PermissionsViewModel pv = item as PermissionsViewModel;
                             fullReportExportProcessor.WriteLargeData(sheetNumber.ToString(), pv.DisplayName, exportResult, pv.AccessControlList, pv.ExportDate);
                         }
                         else
@@ -134,8 +133,8 @@ namespace RENBEDOR.ViewModel.Exporter
             return Task.Run(() =>
             {
                 // The share name is prefixed to FileName before ExcelExportManager is created from
-                // FilePath on line 123. Moving this after line 123 would leave the name out of the
-                // path the workbook is created with.
+                // FilePath below. Moving this after that line would leave the name out of the path
+                // the workbook is created with.
                 FileName = sharedServer.DisplayName + "_" + FileName;
 
                 var exportTable = exportTableGenerator.GetShareReportTable(sharedServer);

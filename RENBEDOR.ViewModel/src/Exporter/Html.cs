@@ -37,7 +37,7 @@ namespace RENBEDOR.ViewModel.Exporter
         {
             // The export runs on a thread-pool thread; an exception surfaces through the returned
             // task, not at the call.
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 var manager = new HtmlExporter.HtmlExportManager(this.FilePath);
 
@@ -68,8 +68,6 @@ namespace RENBEDOR.ViewModel.Exporter
                 // into one file; with an empty or fully busy list it still runs with no sections.
                 manager.Save();
             });
-
-            return task;
         }
 
         /// <summary>
@@ -80,7 +78,7 @@ namespace RENBEDOR.ViewModel.Exporter
         /// </param>
         public override Task ExportAsync(IEnumerable<FolderViewModel> folderList)
         {
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 var manager = new HtmlExporter.HtmlExportManager(this.FilePath);
 
@@ -102,8 +100,6 @@ namespace RENBEDOR.ViewModel.Exporter
 
                 manager.Save();
             });
-
-            return task;
         }
 
         /// <summary>
@@ -114,7 +110,7 @@ namespace RENBEDOR.ViewModel.Exporter
         /// </param>
         public override Task ExportAsync(IEnumerable<Owner.OwnerReportViewModel> ownerList)
         {
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 var manager = new HtmlExporter.HtmlExportManager(this.FilePath);
 
@@ -132,8 +128,6 @@ namespace RENBEDOR.ViewModel.Exporter
 
                 manager.Save();
             });
-
-            return task;
         }
 
         /// <summary>
@@ -144,7 +138,7 @@ namespace RENBEDOR.ViewModel.Exporter
         /// </param>
         public override Task ExportAsync(RENBEDOR.ViewModel.ShareReport.SharedServerViewModel sharedServer)
         {
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 // The server name is prefixed to FileName before FilePath is read below, so the
                 // file is written under the prefixed name; each call adds the prefix again to
@@ -165,8 +159,6 @@ namespace RENBEDOR.ViewModel.Exporter
 
                 manager.Save();
             });
-
-            return task;
         }
 
         /// <summary>
@@ -177,7 +169,7 @@ namespace RENBEDOR.ViewModel.Exporter
         /// </param>
         public override Task ExportAsync(IEnumerable<RENBEDOR.ViewModel.Permission.DifferentItemViewModel> models)
         {
-            var task = Task.Run(() =>
+            return Task.Run(() =>
             {
                 var manager = new HtmlExporter.HtmlExportManager(this.FilePath);
 
@@ -190,8 +182,6 @@ namespace RENBEDOR.ViewModel.Exporter
 
                 manager.Save();
             });
-
-            return task;
         }
 
         public override async Task ExportAsync(IEnumerable<PrincipalMembershipViewModel> principalMemberships)
